@@ -89,6 +89,13 @@ static struct slot *find(HANDLE handle, enum kind kind) {
     return &slots[handle - 1];
 }
 
+static BOOL release(HANDLE handle, enum kind kind) {
+    struct slot *slot = find(handle, kind);
+    if (!slot) return fail(ERROR_INVALID_HANDLE);
+    slot->kind = FREE;
+    return 1;
+}
+
 static struct device *device_of(struct slot *interface) { return &slots[interface->device].state; }
 
 /* Writes descriptor (type, index) of the device into out (room for 255 bytes); -1 when it has none. */
@@ -181,10 +188,7 @@ HANDLE CreateFileW(const uint16_t *name, uint32_t access, uint32_t share, void *
 }
 
 BOOL CloseHandle(HANDLE object) {
-    struct slot *slot = find(object, DEVICE);
-    if (!slot) return fail(ERROR_INVALID_HANDLE);
-    slot->kind = FREE;
-    return 1;
+    return release(object, DEVICE);
 }
 
 HANDLE SetupDiGetClassDevsW(const uint8_t *guid, const uint16_t *enumerator, HANDLE parent, uint32_t flags) {
@@ -200,10 +204,7 @@ HANDLE SetupDiGetClassDevsW(const uint8_t *guid, const uint16_t *enumerator, HAN
 }
 
 BOOL SetupDiDestroyDeviceInfoList(HANDLE set) {
-    struct slot *slot = find(set, DEVICE_INFO_SET);
-    if (!slot) return fail(ERROR_INVALID_HANDLE);
-    slot->kind = FREE;
-    return 1;
+    return release(set, DEVICE_INFO_SET);
 }
 
 static BOOL open_interface(int device, uint8_t number, HANDLE *out) {
@@ -228,10 +229,7 @@ BOOL WinUsb_GetAssociatedInterface(HANDLE handle, uint8_t index, HANDLE *associa
 }
 
 BOOL WinUsb_Free(HANDLE handle) {
-    struct slot *interface = find(handle, INTERFACE);
-    if (!interface) return fail(ERROR_INVALID_HANDLE);
-    interface->kind = FREE;
-    return 1;
+    return release(handle, INTERFACE);
 }
 
 BOOL WinUsb_GetDescriptor(HANDLE handle, uint8_t type, uint8_t index, uint16_t language,
