@@ -50,7 +50,6 @@ namespace Windows.Win32.Devices.Usb {
     }
     
     internal enum WINUSB_POWER_POLICY : uint {
-        AUTO_SUSPEND = 0x81,
         SUSPEND_DELAY = 0x83,
     }
     

@@ -2,8 +2,6 @@ namespace Windows.Win32.Foundation {
     internal readonly struct BOOL {
         internal readonly int Value;
         
-        internal BOOL(int value) => this.Value = value;
-        
         public static implicit operator bool(BOOL value) => value.Value != 0;
     }
     

@@ -63,8 +63,6 @@ struct slot {
     enum kind kind;
     int device;    /* INTERFACE: the slot of its device */
     uint8_t interface;
-    uint8_t guid[16];
-    uint32_t flags;
     struct device state;
 };
 static struct slot slots[64];
@@ -196,11 +194,7 @@ HANDLE SetupDiGetClassDevsW(const uint8_t *guid, const uint16_t *enumerator, HAN
         errno = ERROR_INVALID_FLAGS;
         return INVALID_HANDLE_VALUE;
     }
-    HANDLE handle = take(DEVICE_INFO_SET);
-    if (handle == INVALID_HANDLE_VALUE) return handle;
-    if (guid) memcpy(slots[handle - 1].guid, guid, 16);
-    slots[handle - 1].flags = flags;
-    return handle;
+    return take(DEVICE_INFO_SET);
 }
 
 BOOL SetupDiDestroyDeviceInfoList(HANDLE set) {
